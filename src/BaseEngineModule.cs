@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Unity;
-using Unity.Extension;
 
 namespace Pegasus.Common.MessagingInterfaces
 {
@@ -26,7 +25,7 @@ namespace Pegasus.Common.MessagingInterfaces
             {
                 // Only a concrete UnityContainer gets the Diagnostic extension; mocked containers
                 // are left untouched.
-                Container.AddExtension(new global::Unity.Diagnostic());
+                Container.AddExtension(new Diagnostic());
             }
         }
 
