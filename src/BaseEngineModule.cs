@@ -23,8 +23,6 @@ namespace Pegasus.Common.MessagingInterfaces
             // ReSharper disable once ConvertIfStatementToSwitchStatement
             if (container is UnityContainer)
             {
-                // Only a concrete UnityContainer gets the Diagnostic extension; mocked containers
-                // are left untouched.
                 Container.AddExtension(new Diagnostic());
             }
         }
